@@ -1,5 +1,7 @@
 using System.Configuration;
 
+namespace zp_Dao;
+
 /// <summary>
 ///GetConnectionStringDao 的摘要说明
 /// </summary>

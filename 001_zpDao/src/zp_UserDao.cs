@@ -68,6 +68,8 @@ namespace zp_Dao
             SqlDataReader dr = SqlHelper.ExecuteReader(sql, CommandType.Text, new SqlParameter("@user_Name", user.User_Name));
             if (dr.Read())
             {
+                dr.Close();
+                dr.Dispose();
                 return true;
             }
             dr.Close();
