@@ -12,7 +12,7 @@ namespace zp_Tests
     {
         private readonly zp_UserBiz biz = new zp_UserBiz();
 
-        private zp_User NewUser(string name, int type)
+        private zp_User Account(string name, int type)
         {
             zp_User user = new zp_User();
             user.User_Name = name;
@@ -25,7 +25,7 @@ namespace zp_Tests
         [Fact]
         public void RegisterLogInRecordAndReadBack()
         {
-            zp_User user = NewUser("lisi", 0);
+            zp_User user = Account("lisi", 0);
             Assert.False(biz.User_Repeat(user));
             Assert.True(biz.User_Register(user));
             Assert.True(biz.User_Repeat(user));
@@ -46,7 +46,7 @@ namespace zp_Tests
         [Fact]
         public void LogInNeedsNamePasswordAndType()
         {
-            zp_User user = NewUser("wangwu", 1);
+            zp_User user = Account("wangwu", 1);
             biz.User_Register(user);
             user.User_Pwd = "wrong";
             Assert.Equal(0, biz.User_Login(user).User_ID);
@@ -60,8 +60,8 @@ namespace zp_Tests
         [Fact]
         public void ChangePasswordEmailAndMailOptIn()
         {
-            biz.User_Register(NewUser("zhaoliu", 0));
-            zp_User user = biz.User_Login(NewUser("zhaoliu", 0));
+            biz.User_Register(Account("zhaoliu", 0));
+            zp_User user = biz.User_Login(Account("zhaoliu", 0));
             user.User_Pwd = "newpwd";
             Assert.True(biz.User_UpdatePwd(user));
             user.User_Email = "new@example.com";
