@@ -134,6 +134,26 @@ namespace zp_Tests
             return res.Res_ID;
         }
 
+        /// <summary>
+        /// A company of the given employer, its lookups the rows of Lookups(); returns its ID.
+        /// </summary>
+        protected static int NewCompany(int userID, string name)
+        {
+            zp_Company company = new zp_Company { User_ID = userID, Com_Name = name, Pro_ID = 2, Size_ID = 2, Trade_ID = 2, City_Code = 110100 };
+            new zp_CompanyBiz().Insert_Company(company);
+            return new zp_CompanyBiz().GetCompanyByUserID(userID.ToString()).Com_ID;
+        }
+
+        /// <summary>
+        /// A job posting of the company, its lookups the rows of Lookups(); returns its ID.
+        /// </summary>
+        protected static int NewPosting(int userID, int comID, string name)
+        {
+            zp_ReleaseJob job = new zp_ReleaseJob { User_ID = userID, Com_ID = comID, Rel_Name = name, Job_ID = 2, Sort_ID = 2, Jn_ID = 2, Money_ID = 2, Exp_ID = 2, Qua_ID = 2, Lan_ID = 2, Lq_ID = 2 };
+            new zp_ReleaseJobBiz().Insert_ReleaseJob(job);
+            return Convert.ToInt32(Scalar("select max(rel_ID) from zp_ReleaseJob"));
+        }
+
         protected static int Rows(DataSet ds)
         {
             return ds.Tables[0].Rows.Count;

@@ -87,7 +87,7 @@ namespace zp_Dao
         public int IsExistJobApply(zp_Model.zp_JobApply jobapply)
         {
             // Returns the ja_ID of the first matching row, or 0 when this user has not applied for
-            // the job.
+            // the job; the row's ja_ApplyTime is handed back in jobapply.
             int bexist = 0;
             sql = "select ja_ID,user_ID,rel_ID,ja_ApplyTime from zp_JobApply where user_ID=@user_ID and rel_ID=@rel_ID";
             SqlParameter[] cmdParms = { new SqlParameter("@user_ID", jobapply.User_ID),
@@ -96,6 +96,7 @@ namespace zp_Dao
             if (sodr.Read())
             {
                 bexist = Convert.ToInt32(sodr["ja_ID"].ToString());
+                jobapply.Ja_ApplyTime = sodr["ja_ApplyTime"].ToString();
             }
             sodr.Close();
             sodr.Dispose();
