@@ -11,6 +11,7 @@ namespace System.Data.SqlClient
         private static readonly Regex Len = new Regex(@"\blen\s*\(", Options);
         private static readonly Regex DeleteWhere = new Regex(@"\bdelete\s+(?!from\b)(\w+)\s+where\b", Options);
         private static readonly Regex Identity = new Regex(@"\bint\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)\s+primary\s+key\b", Options);
+        private static readonly Regex NumberThenWord = new Regex(@"(?<![\w@.])(\d+)(?=[A-Za-z_])");
         private static readonly Regex ColumnPlusParameter = new Regex(@"(\w+)\s*\+\s*(@\w+)");
 
         internal static string ToSqlite(string sql, SqlParameterCollection parameters)
@@ -24,6 +25,8 @@ namespace System.Data.SqlClient
             sql = Len.Replace(sql, "length(");
             sql = DeleteWhere.Replace(sql, "delete from $1 where");
             sql = Identity.Replace(sql, "integer primary key autoincrement");
+            // T-SQL ends a number where a word begins ("=3order by"); SQLite wants a space.
+            sql = NumberThenWord.Replace(sql, "$1 ");
             // SQL Server's + joins a string column and a string; SQLite's would add numbers.
             return ColumnPlusParameter.Replace(sql, m => IsString(parameters, m.Groups[2].Value) ? m.Groups[1].Value + "||" + m.Groups[2].Value : m.Value);
         }
