@@ -43,6 +43,7 @@ namespace zp_Dao
             SqlParameter[] prams = 
                 {
                   new SqlParameter("@c_Name",c.C_Name),
+                  new SqlParameter("@c_ID",c.C_ID),
                   new SqlParameter("@user_ID",c.User_ID)
                 };
             count = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams));
@@ -57,7 +58,7 @@ namespace zp_Dao
         public bool Delete_Catena(string c_ID)
         {
             int count = 0;
-            sql = "delete from gq_Catena where c_ID=@c_ID and user_ID=@user_ID";
+            sql = "delete from gq_Catena where c_ID=@c_ID";
             SqlParameter c = new SqlParameter("@c_ID", c_ID);
             count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, c);
             return count > 0;

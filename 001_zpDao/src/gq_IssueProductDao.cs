@@ -65,7 +65,7 @@ ip_Content,ip_Photo,ip_Count,ip_Price,c_ID,ip_FDate) values
 
             // The user_ID condition limits the edit to the owner's listing. An ip_ID owned by
             // someone else updates nothing and returns false.
-            sql = @"update gq_SupplyDemand set ip_Title=@ip_Title,ip_Key=@ip_Key,ip_Spec=@ip_Spec,ip_Brand=@ip_Brand,ip_Address=@ip_Address,
+            sql = @"update gq_IssueProduct set ip_Title=@ip_Title,ip_Key=@ip_Key,ip_Spec=@ip_Spec,ip_Brand=@ip_Brand,ip_Address=@ip_Address,
 t_ID=@t_ID,sort_ID=@sort_ID,ip_Content=@ip_Content,ip_Photo=@ip_Photo,ip_Count=@ip_Count,ip_Price=@ip_Price,
 c_ID=@c_ID,ip_FDate=@ip_FDate where ip_ID=@ip_ID and user_ID=@user_ID";
             SqlParameter[] paras = {

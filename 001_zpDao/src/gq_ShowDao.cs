@@ -20,7 +20,7 @@ namespace zp_Dao
         public bool Insert_Show(gq_Show s)
         {
             int count = 0;
-            sql = "insert into gq_Show(user_ID,com_ID,s_Name,s_BDate,s_EDate,s_Exhibition,s_ZUnit,s_CUnit,s_Content,s_Area,s_Money,s_People,s_Company,province_ID,city_ID,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date) values(@user_ID,@com_ID,@s_Name,@s_BDate,@s_EDate,@s_Exhibition,@s_ZUnit,@s_CUnit,@s_Content,@s_Area,@s_Money,@s_People,@s_Company,@province_ID,@city_ID,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date)";
+            sql = "insert into gq_Show(user_ID,com_ID,s_Name,s_BDate,s_EDate,s_Exhibition,s_ZUnit,s_CUnit,s_Content,s_Area,s_Money,s_People,s_Company,province_ID,city_ID,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date) values(@user_ID,@com_ID,@s_Name,@s_BDate,@s_EDate,@s_Exhibition,@s_ZUnit,@s_CUnit,@s_Content,@s_Area,@s_Money,@s_People,@s_Company,@province_ID,@city_ID,@s_Address,@s_Code,@s_Phone,@s_Fax,@s_Tel,@s_Email,@s_URL,@s_Date)";
             SqlParameter[] prams = 
                 {
                   new SqlParameter("@user_ID",s.User_ID),
@@ -37,6 +37,7 @@ namespace zp_Dao
                   new SqlParameter("@s_People",s.S_People),
                   new SqlParameter("@s_Company",s.S_Company),
                   new SqlParameter("@province_ID",s.Province_ID),
+                  new SqlParameter("@city_ID",s.City_ID),
                   new SqlParameter("@s_Address",s.S_Address),
                   new SqlParameter("@s_Code",s.S_Code),
                   new SqlParameter("@s_Phone",s.S_Phone),
@@ -73,6 +74,7 @@ namespace zp_Dao
                   new SqlParameter("@s_People",s.S_People),
                   new SqlParameter("@s_Company",s.S_Company),
                   new SqlParameter("@province_ID",s.Province_ID),
+                  new SqlParameter("@city_ID",s.City_ID),
                   new SqlParameter("@s_Address",s.S_Address),
                   new SqlParameter("@s_Code",s.S_Code),
                   new SqlParameter("@s_Phone",s.S_Phone),
@@ -109,7 +111,7 @@ namespace zp_Dao
         /// <returns></returns>
         public DataSet Select_ShowByID(string s_ID)
         {
-            sql = "select user_ID,com_ID,s_Name,s_BDate,s_EDate,s_Exhibition,s_ZUnit,s_CUnit,s_Content,s_Area,s_Money,s_People,s_Company,gq_Show.province_ID,p.province_Name,gq_Show.city_ID,c.city_Name,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date from gq_Show ,zp_Province p,zp_City c where gq_Show.province_ID=p.province_ID and gq_Show.city_ID=c.city_ID and s_ID=@s_ID";
+            sql = "select user_ID,com_ID,s_Name,s_BDate,s_EDate,s_Exhibition,s_ZUnit,s_CUnit,s_Content,s_Area,s_Money,s_People,s_Company,gq_Show.province_ID,p.province_Name,gq_Show.city_ID,c.city_Name,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date from gq_Show ,zp_Province p,zp_City c where gq_Show.province_ID=p.province_Code and gq_Show.city_ID=c.city_Code and s_ID=@s_ID";
             SqlDataAdapter dapter = new SqlDataAdapter(sql, con);
             dapter.SelectCommand.Parameters.AddWithValue("@s_ID", s_ID);
             DataSet ds = new DataSet();
@@ -141,7 +143,7 @@ namespace zp_Dao
         /// <returns></returns>
         public DataSet Select_ShowByCID(string com_ID)
         {
-            sql = "select user_ID,com_ID,s_Name,s_BDate,s_EDate,s_Exhibition,s_ZUnit,s_CUnit,s_Content,s_Area,s_Money,s_People,s_Company,gq_Show.province_ID,p.province_Name,gq_Show.city_ID,c.city_Name,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date from gq_Show ,zp_Province p,zp_City c where gq_Show.province_ID=p.province_ID and gq_Show.city_ID=c.city_ID and gq_Show.com_ID=@com_ID";
+            sql = "select user_ID,com_ID,s_Name,s_BDate,s_EDate,s_Exhibition,s_ZUnit,s_CUnit,s_Content,s_Area,s_Money,s_People,s_Company,gq_Show.province_ID,p.province_Name,gq_Show.city_ID,c.city_Name,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date from gq_Show ,zp_Province p,zp_City c where gq_Show.province_ID=p.province_Code and gq_Show.city_ID=c.city_Code and gq_Show.com_ID=@com_ID";
             SqlDataAdapter dapter = new SqlDataAdapter(sql, con);
             dapter.SelectCommand.Parameters.AddWithValue("@com_ID", com_ID);
             DataSet ds = new DataSet();

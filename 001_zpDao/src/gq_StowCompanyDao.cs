@@ -101,7 +101,7 @@ namespace zp_Dao
                 {
                   new SqlParameter("@sc_Date",DateTime.Now),
                   new SqlParameter("@user_ID",sp.User_ID),
-                  new SqlParameter("@sc_ID",sp.Sc_Date)
+                  new SqlParameter("@sc_ID",sp.Sc_ID)
                 };
             return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams) > 0;
         }

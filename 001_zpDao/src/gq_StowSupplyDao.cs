@@ -21,7 +21,7 @@ namespace zp_Dao
         /// <returns></returns>
         public bool Insert_StowSupply(gq_StowSupply ss)
         {
-            sql = "insert into StowSupply (user_ID,com_ID,user_SID,com_SID,sd_ID,ss_Date) values(@user_ID,@com_ID,@user_SID,@com_SID,@sd_ID,@ss_Date)";
+            sql = "insert into gq_StowSupply (user_ID,com_ID,user_SID,com_SID,sd_ID,ss_Date) values(@user_ID,@com_ID,@user_SID,@com_SID,@sd_ID,@ss_Date)";
             SqlParameter[] param ={ 
                                     new SqlParameter("@user_ID", ss.User_ID),
                                     new SqlParameter("@com_ID", ss.Com_ID),
@@ -96,7 +96,7 @@ namespace zp_Dao
             SqlParameter[] param ={ 
                                     new SqlParameter("@ss_Date", DateTime.Now),
                                     new SqlParameter("@user_ID", ss.User_ID),
-                                    new SqlParameter("@ss_ID", ss.Sd_ID)
+                                    new SqlParameter("@ss_ID", ss.Ss_ID)
                                   };
             return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0;
         }

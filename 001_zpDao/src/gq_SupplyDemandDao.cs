@@ -44,7 +44,7 @@ namespace zp_Dao
                                     new SqlParameter("@sd_Content", sd.Sd_Content),
                                     new SqlParameter("@sd_Photo", sd.Sd_Photo),
                                     new SqlParameter("@sd_Spec", sd.Sd_Spec),
-                                    new SqlParameter("@sd_Count", sd.Sd_Content),
+                                    new SqlParameter("@sd_Count", sd.Sd_Count),
                                     new SqlParameter("@sd_Price", sd.Sd_Price) 
                                   };
             // ExecuteNonQuery returns the affected row count, so the method returns true only when
@@ -76,7 +76,7 @@ namespace zp_Dao
                                     new SqlParameter("@sd_Content", sd.Sd_Content),
                                     new SqlParameter("@sd_Photo", sd.Sd_Photo),
                                     new SqlParameter("@sd_Spec", sd.Sd_Spec),
-                                    new SqlParameter("@sd_Count", sd.Sd_Content),
+                                    new SqlParameter("@sd_Count", sd.Sd_Count),
                                     new SqlParameter("@sd_Price", sd.Sd_Price),
                                     new SqlParameter("@sd_ID", sd.Sd_ID)
                                   };
