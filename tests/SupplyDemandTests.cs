@@ -77,6 +77,7 @@ namespace zp_Tests
             }
 
             Assert.True(notices.Delete_SupplyDemand("1, 2"));
+            Assert.False(products.Delete_IssueProduct(","));
             Assert.True(products.Delete_IssueProduct("1,2"));
             Assert.True(fairs.Delete_Show("1,2"));
             foreach (string table in new string[] { "gq_SupplyDemand", "gq_IssueProduct", "gq_Show", "gq_StowSupply", "gq_StowProduct", "gq_StowShow" })

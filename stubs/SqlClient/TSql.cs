@@ -12,10 +12,16 @@ namespace System.Data.SqlClient
         private static readonly Regex DeleteWhere = new Regex(@"\bdelete\s+(?!from\b)(\w+)\s+where\b", Options);
         private static readonly Regex Identity = new Regex(@"\bint\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)\s+primary\s+key\b", Options);
         private static readonly Regex NumberThenWord = new Regex(@"(?<![\w@.])(\d+)(?=[A-Za-z_])");
+        private static readonly Regex EmptyIn = new Regex(@"\bin\s*\(\s*\)", Options);
         private static readonly Regex ColumnPlusParameter = new Regex(@"(\w+)\s*\+\s*(@\w+)");
 
         internal static string ToSqlite(string sql, SqlParameterCollection parameters)
         {
+            // T-SQL refuses an empty IN list, where SQLite would read it as false.
+            if (EmptyIn.IsMatch(sql))
+            {
+                throw new SqlException(new InvalidOperationException("Incorrect syntax near ')'."));
+            }
             // "select top N ..." -> "select ... limit N"
             Match top = Top.Match(sql);
             if (top.Success)
