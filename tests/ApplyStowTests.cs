@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Data.SqlClient;
 using Xunit;
@@ -26,11 +25,6 @@ namespace zp_Tests
             {
                 postings[i] = NewPosting(employer, com, "职位" + i);
             }
-        }
-
-        private static string Today
-        {
-            get { return DateTime.Now.ToString("yyyy-MM-dd"); }
         }
 
         [Fact]

@@ -76,16 +76,30 @@ namespace zp_Tests
             }
         }
 
+        protected static string Today
+        {
+            get { return DateTime.Now.ToString("yyyy-MM-dd"); }
+        }
+
         /// <summary>
-        /// Registers a user of the given type and returns its ID.
+        /// An account of the given type, password "pwd", e-mail name@example.com.
         /// </summary>
-        protected static int NewUser(string name, int type)
+        protected static zp_User Account(string name, int type)
         {
             zp_User user = new zp_User();
             user.User_Name = name;
             user.User_Pwd = "pwd";
             user.User_Email = name + "@example.com";
             user.User_Type = type;
+            return user;
+        }
+
+        /// <summary>
+        /// Registers a user of the given type and returns its ID.
+        /// </summary>
+        protected static int NewUser(string name, int type)
+        {
+            zp_User user = Account(name, type);
             new zp_UserBiz().User_Register(user);
             return new zp_UserBiz().User_Login(user).User_ID;
         }

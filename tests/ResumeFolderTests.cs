@@ -88,7 +88,7 @@ namespace zp_Tests
             Exec("update zp_CompanyResume set cr_Time=@old", new SqlParameter("@old", "2000-01-01"));
             Assert.True(folder.Insert_CompanyResume(Sent()));
             Assert.Equal("1", Scalar("select count(*) from zp_CompanyResume"));
-            Assert.Equal(System.DateTime.Now.ToString("yyyy-MM-dd"), Scalar("select cr_Time from zp_CompanyResume"));
+            Assert.Equal(Today, Scalar("select cr_Time from zp_CompanyResume"));
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Data.SqlClient;
 using Xunit;
@@ -38,7 +37,7 @@ namespace zp_Tests
             be.Ub_Name = "张三丰";
             Assert.True(info.UpDate_UserBasicInfo(be, resID));
             Assert.Equal("张三丰", info.Select_UserBasicInfo(user.ToString()).Ub_Name);
-            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), biz.GetEditTime(user.ToString()));
+            Assert.Equal(Today, biz.GetEditTime(user.ToString()));
 
             Assert.Equal("汉族", info.GetMinZuByID(2));
             Assert.Equal("团员", info.GetPoliticalByID(2));
@@ -60,7 +59,7 @@ namespace zp_Tests
             Assert.Equal(2, Rows(mine));
             Assert.Equal(second.ToString(), mine.Tables["zp_Resume"].Rows[0]["res_ID"].ToString());
             Assert.Equal("2", biz.GetResumeCount(user.ToString()));
-            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), biz.GetEditTime(user.ToString()));
+            Assert.Equal(Today, biz.GetEditTime(user.ToString()));
 
             Assert.Equal(1, biz.update_ResumeName(first.ToString(), "改名"));
             Assert.Equal(1, biz.update_ResumeSkill(first.ToString(), "C#"));

@@ -12,16 +12,6 @@ namespace zp_Tests
     {
         private readonly zp_UserBiz biz = new zp_UserBiz();
 
-        private zp_User Account(string name, int type)
-        {
-            zp_User user = new zp_User();
-            user.User_Name = name;
-            user.User_Pwd = "pwd";
-            user.User_Email = name + "@example.com";
-            user.User_Type = type;
-            return user;
-        }
-
         [Fact]
         public void RegisterLogInRecordAndReadBack()
         {
