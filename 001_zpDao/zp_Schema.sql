@@ -312,7 +312,7 @@ create table gq_StowCompany (
     com_ID int,
     user_SID int,
     com_SID int,
-    sc_Date nvarchar(30)
+    sc_Date datetime
 );
 
 create table gq_StowProduct (
@@ -322,7 +322,7 @@ create table gq_StowProduct (
     user_SID int,
     com_SID int,
     ip_ID int,
-    sp_Date nvarchar(30)
+    sp_Date datetime
 );
 
 create table gq_StowShow (
@@ -332,7 +332,7 @@ create table gq_StowShow (
     user_SID int,
     com_SID int,
     s_ID int,
-    ss_Date nvarchar(30)
+    ss_Date datetime
 );
 
 create table gq_StowSupply (
@@ -342,5 +342,5 @@ create table gq_StowSupply (
     user_SID int,
     com_SID int,
     sd_ID int,
-    ss_Date nvarchar(30)
+    ss_Date datetime
 );

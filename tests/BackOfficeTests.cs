@@ -97,7 +97,8 @@ namespace zp_Tests
             Insert("gq_IssueProduct", "user_ID,com_ID", employer, com);
             Insert("gq_Show", "user_ID,com_ID", employer, com);
 
-            users.Delete_User(seeker + "," + employer);
+            Assert.True(users.Delete_User(seeker + "," + employer));
+            Assert.False(users.Delete_User("999"));
 
             string[] tables =
             {

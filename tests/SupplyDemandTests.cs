@@ -41,7 +41,9 @@ namespace zp_Tests
             Assert.Equal("100", supply.Rows[0]["sd_Count"].ToString());
             Assert.Equal("内容", supply.Rows[0]["sd_Content"].ToString());
             Assert.Equal(2, Rows(dao.Select_SupplyDemand(user.ToString(), "2")));
-            Assert.Equal(3, Rows(dao.Select_SupplyDemandByCID(com.ToString())));
+            DataTable ofCompany = dao.Select_SupplyDemandByCID(com.ToString()).Tables["gq_SupplyDemand"];
+            Assert.Equal(3, ofCompany.Rows.Count);
+            Assert.Single(ofCompany.Select("sd_Title = '求购车床'"));
 
             gq_SupplyDemand edited = Notice(1, "供应磨床");
             edited.Sd_ID = int.Parse(supply.Rows[0]["sd_ID"].ToString());
@@ -49,6 +51,7 @@ namespace zp_Tests
             Assert.True(dao.Update_SupplyDemand(edited));
             DataRow row = dao.Select_SupplyDemandByID(edited.Sd_ID.ToString()).Tables["gq_SupplyDemand"].Rows[0];
             Assert.Equal("200", row["sd_Count"].ToString());
+            Assert.Equal("供应磨床", row["sd_Title"].ToString());
             Assert.Equal("机床", row["sort_Name"].ToString());
 
             Assert.True(dao.Delete_SupplyDemandByID(edited.Sd_ID.ToString()));
@@ -140,7 +143,12 @@ namespace zp_Tests
             Assert.Equal(2, mine.Rows.Count);
             Assert.Equal("国展中心", mine.Rows[0]["s_Address"].ToString());
             Assert.Equal("北京市", mine.Rows[0]["city_Name"].ToString());
-            Assert.Equal(2, Rows(dao.Select_ShowByCID(com.ToString())));
+            DataTable ofCompany = dao.Select_ShowByCID(com.ToString()).Tables["gq_Show"];
+            Assert.Equal(2, ofCompany.Rows.Count);
+            foreach (DataRow mineRow in mine.Rows)
+            {
+                Assert.Single(ofCompany.Select("s_ID = " + mineRow["s_ID"]));
+            }
 
             fair.S_ID = int.Parse(mine.Rows[0]["s_ID"].ToString());
             fair.S_Name = "数控展";

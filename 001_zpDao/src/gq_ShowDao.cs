@@ -143,7 +143,7 @@ namespace zp_Dao
         /// <returns></returns>
         public DataSet Select_ShowByCID(string com_ID)
         {
-            sql = "select user_ID,com_ID,s_Name,s_BDate,s_EDate,s_Exhibition,s_ZUnit,s_CUnit,s_Content,s_Area,s_Money,s_People,s_Company,gq_Show.province_ID,p.province_Name,gq_Show.city_ID,c.city_Name,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date from gq_Show ,zp_Province p,zp_City c where gq_Show.province_ID=p.province_Code and gq_Show.city_ID=c.city_Code and gq_Show.com_ID=@com_ID";
+            sql = "select s_ID,user_ID,com_ID,s_Name,s_BDate,s_EDate,s_Exhibition,s_ZUnit,s_CUnit,s_Content,s_Area,s_Money,s_People,s_Company,gq_Show.province_ID,p.province_Name,gq_Show.city_ID,c.city_Name,s_Address,s_Code,s_Phone,s_Fax,s_Tel,s_Email,s_URL,s_Date from gq_Show ,zp_Province p,zp_City c where gq_Show.province_ID=p.province_Code and gq_Show.city_ID=c.city_Code and gq_Show.com_ID=@com_ID";
             SqlDataAdapter dapter = new SqlDataAdapter(sql, con);
             dapter.SelectCommand.Parameters.AddWithValue("@com_ID", com_ID);
             DataSet ds = new DataSet();

@@ -108,8 +108,8 @@ namespace zp_Dao
         public DataSet Select_SupplyDemandByID(string sd_ID)
         {
             // Inner joins: a post is left out if its t_ID, com_ID or sort_ID has no row in
-            // gq_Trade, zp_Company or gq_TradeSort. This query has no sd_Title column.
-            sql = "select s.sd_ID,s.user_ID,s.com_ID,c.com_Name,s.st_ID,s.sd_Brand,s.t_ID,t.t_Name,s.sort_ID,ts.sort_Name,s.sd_GDate,s.sd_JDate,s.sd_Key,s.sd_Content,s.sd_Photo,s.sd_Spec,s.sd_Count,s.sd_Price from gq_SupplyDemand s ,gq_Trade t,zp_Company c,gq_TradeSort ts where t.t_ID=s.t_ID and s.com_ID=c.com_ID and s.sort_ID=ts.sort_ID and s.sd_ID=@sd_ID";
+            // gq_Trade, zp_Company or gq_TradeSort.
+            sql = "select s.sd_ID,s.user_ID,s.com_ID,c.com_Name,s.st_ID,s.sd_Title,s.sd_Brand,s.t_ID,t.t_Name,s.sort_ID,ts.sort_Name,s.sd_GDate,s.sd_JDate,s.sd_Key,s.sd_Content,s.sd_Photo,s.sd_Spec,s.sd_Count,s.sd_Price from gq_SupplyDemand s ,gq_Trade t,zp_Company c,gq_TradeSort ts where t.t_ID=s.t_ID and s.com_ID=c.com_ID and s.sort_ID=ts.sort_ID and s.sd_ID=@sd_ID";
             SqlDataAdapter da = new SqlDataAdapter(sql, con);
             da.SelectCommand.Parameters.AddWithValue("@sd_ID", sd_ID);
             DataSet ds = new DataSet();
@@ -141,12 +141,11 @@ namespace zp_Dao
         }
 
         /// <summary>
-        /// Lists one company's posts with the same joins. Like the single-post query, it returns no
-        /// sd_Title.
+        /// Lists one company's posts with the same joins.
         /// </summary>
         public DataSet Select_SupplyDemandByCID(string com_ID)
         {
-            sql = "select s.sd_ID,s.user_ID,s.com_ID,c.com_Name,s.st_ID,s.sd_Brand,s.t_ID,t.t_Name,s.sort_ID,ts.sort_Name,s.sd_GDate,s.sd_JDate,s.sd_Key,s.sd_Content,s.sd_Photo,s.sd_Spec,s.sd_Count,s.sd_Price from gq_SupplyDemand s ,gq_Trade t,zp_Company c,gq_TradeSort ts where t.t_ID=s.t_ID and s.com_ID=c.com_ID and s.sort_ID=ts.sort_ID and s.com_ID=@com_ID";
+            sql = "select s.sd_ID,s.user_ID,s.com_ID,c.com_Name,s.st_ID,s.sd_Title,s.sd_Brand,s.t_ID,t.t_Name,s.sort_ID,ts.sort_Name,s.sd_GDate,s.sd_JDate,s.sd_Key,s.sd_Content,s.sd_Photo,s.sd_Spec,s.sd_Count,s.sd_Price from gq_SupplyDemand s ,gq_Trade t,zp_Company c,gq_TradeSort ts where t.t_ID=s.t_ID and s.com_ID=c.com_ID and s.sort_ID=ts.sort_ID and s.com_ID=@com_ID";
             SqlDataAdapter da = new SqlDataAdapter(sql, con);
             da.SelectCommand.Parameters.AddWithValue("@com_ID", com_ID);
             DataSet ds = new DataSet();

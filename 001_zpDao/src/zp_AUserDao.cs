@@ -199,9 +199,7 @@ namespace zp_Dao
 
             sql = "delete gq_Show where user_ID in (" + user_ID + ")";
             int n19 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
-            if (n1 > 0 && n2 > 0 && n3 > 0 && n4 > 0 && n5 > 0 && n6 > 0 && n7 > 0 && n8 > 0 && n9 > 0 && n10 > 0 && n11 > 0 && n13 > 0 && n14 > 0 && n12 > 0 && n15 > 0 && n16 > 0 && n17 > 0 && n18 > 0)
-                if (n19 > 0)
-                    result = true;
+            result = n1 > 0;
 
             }
             catch (SqlException)
