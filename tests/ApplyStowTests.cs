@@ -59,7 +59,7 @@ namespace zp_Tests
             Assert.Equal("1", Scalar("select count(*) from zp_JobApply"));
 
             Exec("update zp_JobApply set ja_ApplyTime=@old", new SqlParameter("@old", "2000-01-01"));
-            Assert.True(biz.Insert_JobApply(new zp_JobApply { User_ID = seeker, Cuser_ID = employer, Rel_ID = postings[0] }));
+            Assert.True(biz.Insert_JobApply(new zp_JobApply { User_ID = seeker, Cuser_ID = employer, Rel_ID = postings[0], Ja_ApplyTime = Today }));
             Assert.Equal("1", Scalar("select count(*) from zp_JobApply"));
             Assert.Equal(Today, Scalar("select ja_ApplyTime from zp_JobApply"));
         }

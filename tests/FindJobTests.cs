@@ -13,12 +13,13 @@ namespace zp_Tests
         private readonly int com;
         private readonly int java;
         private readonly int tester;
+        private readonly int employer;
 
         public FindJobTests()
         {
             Lookups();
             Insert("zp_JobSort", "sort_ID,sort_Name,job_ID", 3, "测试员", 2);
-            int employer = NewUser("employer", 1);
+            employer = NewUser("employer", 1);
             com = NewCompany(employer, "甲公司");
             java = NewPosting(employer, com, "Java工程师");
             tester = NewPosting(employer, com, "测试工程师");
@@ -79,6 +80,7 @@ namespace zp_Tests
         [Fact]
         public void HotSortsAndTrades()
         {
+            NewPosting(employer, com, "C#工程师");
             DataSet sorts = biz.GetHotSort();
             Assert.Equal(2, Rows(sorts));
             Assert.Equal("测试员", sorts.Tables[0].Rows[0]["sort_Name"].ToString());

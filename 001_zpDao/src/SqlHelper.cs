@@ -39,10 +39,16 @@ namespace zp_Dao
         public static int ExecuteNonQuery(string sql, CommandType commandtype, params SqlParameter[] parameters)
         {
             SqlCommand cmd = GetCommand(sql, commandtype, parameters);
-            int rows = cmd.ExecuteNonQuery();
-            cmd.Parameters.Clear();
-            cmd.Connection.Close();
-            return rows;
+            try
+            {
+                int rows = cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                return rows;
+            }
+            finally
+            {
+                cmd.Connection.Close();
+            }
         }
         #endregion
 
@@ -78,10 +84,16 @@ namespace zp_Dao
         public static object ExecuteScalar(string sql, CommandType commandtype, params SqlParameter[] parameters)
         {
             SqlCommand cmd = GetCommand(sql, commandtype, parameters);
-            object obj = cmd.ExecuteScalar();
-            cmd.Parameters.Clear();
-            cmd.Connection.Close();
-            return obj;
+            try
+            {
+                object obj = cmd.ExecuteScalar();
+                cmd.Parameters.Clear();
+                return obj;
+            }
+            finally
+            {
+                cmd.Connection.Close();
+            }
         }
         #endregion
 
@@ -96,7 +108,16 @@ namespace zp_Dao
         public static SqlDataReader ExecuteReader(string sql, CommandType commandtype, params SqlParameter[] parameters)
         {
             SqlCommand cmd = GetCommand(sql, commandtype, parameters);
-            SqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            SqlDataReader reader;
+            try
+            {
+                reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                cmd.Connection.Close();
+                throw;
+            }
             cmd.Parameters.Clear();
             
             return reader;

@@ -99,6 +99,8 @@ namespace zp_Dao
             {
                 if (Convert.ToInt32(dr["c_id"].ToString()) != 0)
                 {
+                    dr.Close();
+                    dr.Dispose();
                     return true;
                 }
             }

@@ -235,6 +235,7 @@ c_ID=@c_ID,ip_FDate=@ip_FDate where ip_ID=@ip_ID and user_ID=@user_ID";
                 sql = "delete from gq_StowProduct where ip_ID in (" + inList + ")";
                 SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para);
                 k = true;
+                ts.Complete();
             }
             catch (SqlException)
             {
@@ -242,7 +243,6 @@ c_ID=@c_ID,ip_FDate=@ip_FDate where ip_ID=@ip_ID and user_ID=@user_ID";
                 // without reaching Complete.
                 k = false;
             }
-            ts.Complete();
             ts.Dispose();
             return k;
         }

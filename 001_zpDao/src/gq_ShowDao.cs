@@ -176,12 +176,12 @@ namespace zp_Dao
                 SqlHelper.ExecuteNonQuery(cSql, CommandType.Text, prams);
 
                 flag = true;
+                ts.Complete();
             }
             catch (SqlException)
             {
                 flag = false;
             }
-            ts.Complete();
             ts.Dispose();
             return flag;
         }

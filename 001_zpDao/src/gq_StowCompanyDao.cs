@@ -81,6 +81,8 @@ namespace zp_Dao
             {
                 if (Convert.ToInt32(dr["sc_ID"].ToString()) != 0)
                 {
+                    dr.Close();
+                    dr.Dispose();
                     return true;
                 }
             }

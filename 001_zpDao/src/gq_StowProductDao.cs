@@ -99,6 +99,8 @@ namespace zp_Dao
                 //判断是否已经存在该信息
                 if (Convert.ToInt32(dr["sp_ID"].ToString()) != 0)
                 {
+                    dr.Close();
+                    dr.Dispose();
                     return true;
                 }
 

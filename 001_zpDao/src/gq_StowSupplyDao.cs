@@ -81,6 +81,8 @@ namespace zp_Dao
             {
                 if (Convert.ToInt32(dr["ss_ID"].ToString()) != 0)
                 {
+                    dr.Close();
+                    dr.Dispose();
                     return true;
                 }
             }

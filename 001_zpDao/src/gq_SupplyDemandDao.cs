@@ -181,12 +181,12 @@ namespace zp_Dao
                 // Reached only if both deletes ran without a SqlException. Other exception types
                 // propagate out of the method.
                 Result = true;
+                txScope.Complete();//将整个过程作为一个整体进行提交
             }
             catch (SqlException)
             {
                 Result = false;
             }
-            txScope.Complete();//将整个过程作为一个整体进行提交
             // Disposing the scope is what ends the transaction. Complete only marks it for commit.
             txScope.Dispose(); //释放资源
 

@@ -51,15 +51,14 @@ namespace zp_Dao
                 sql = "delete from zp_CompanyResume where rel_ID in (" + ToInParams(rel_ID, param2) + ")";
                 SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param2.ToArray());
                 flag =  true;
+                scope.Complete();
             }
             catch (SqlException)
             {
                 flag = false;
             }
-            // Complete is called even after a SqlException, so any delete that did succeed is
-            // committed. The scope is disposed only on this path, so an exception other than
-            // SqlException skips both Complete and Dispose.
-            scope.Complete();
+            // The scope is disposed only on this path, so an exception other than SqlException
+            // skips Dispose.
             scope.Dispose();
             return flag;
 

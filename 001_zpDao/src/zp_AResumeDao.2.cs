@@ -75,13 +75,12 @@ namespace zp_Dao
                     sql = "delete zp_CompanyResume where res_ID in (" + inList + ")";//删除企业下载简历
                     int flags_comre  = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, CreateIdParameters(ids));
                     flag = true;
-
+                    scope.Complete();
                 }
                 catch (SqlException)
                 {
                     flag = false;
                 }
-                scope.Complete();
             }
             return flag;
         }

@@ -65,12 +65,12 @@ namespace zp_Dao
                     string csql = "delete zp_CompanyResume where res_ID in (" + SqlInClause.Placeholders("@res_ID", res_ID, out cparms) + ")";
                     int cres = SqlHelper.ExecuteNonQuery(csql, CommandType.Text, cparms);
                     result= true;
+                    tran.Complete();
                 }
                 catch (SqlException)
                 {
                     result= false;
                 }
-                tran.Complete();
                 tran.Dispose();
             }
             return result;

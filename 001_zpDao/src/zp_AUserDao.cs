@@ -200,13 +200,12 @@ namespace zp_Dao
             sql = "delete gq_Show where user_ID in (" + user_ID + ")";
             int n19 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
             result = n1 > 0;
-
+            scope.Complete();
             }
             catch (SqlException)
             {
                 result = false;
             }
-            scope.Complete();
             scope.Dispose();
             return result;
         }

@@ -154,6 +154,8 @@ namespace zp_Dao
             {
                 ret = sqlsdr["e_ID"].ToString();
             }
+            sqlsdr.Close();
+            sqlsdr.Dispose();
             return ret;
         }
         /// <summary>
@@ -195,6 +197,8 @@ namespace zp_Dao
                 email.E_Type = Convert.ToInt32(sqlsdr["e_Type"].ToString());
                 email.E_Date = sqlsdr["e_Date"].ToString();
             }
+            sqlsdr.Close();
+            sqlsdr.Dispose();
             return email;
         }
         /// <summary>

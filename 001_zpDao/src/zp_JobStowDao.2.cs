@@ -83,6 +83,8 @@ namespace zp_Dao
               resid= Convert.ToInt32(dr["js_ID"].ToString());
               if (resid != 0)
               {
+                 dr.Close();
+                 dr.Dispose();
                  return true;
               }
            }

@@ -166,14 +166,12 @@ namespace zp_Dao
                     SqlHelper.ExecuteNonQuery(sql, CommandType.Text, p.ToArray());
 
                     result = true;
+                    s.Complete();
                 }
                 catch (SqlException)
                 {
                     result = false;
                 }
-                // Complete is called on every path, including after a caught SqlException, so
-                // whatever statements already succeeded are committed, not rolled back.
-                s.Complete();
                 s.Dispose();
                 return result;
         }
@@ -351,7 +349,7 @@ namespace zp_Dao
         public DataSet GetHotSort()
         {
             //排序：Rel_Count
-            sql = "select top 10 b.job_ID, j.sort_ID,j.sort_Name from zp_JobSort j,zp_ReleaseJob r,zp_Job b where r.sort_ID=j.sort_ID and j.sort_id!=1 and j.job_ID=b.job_ID order by r.rel_Count desc";
+            sql = "select top 10 b.job_ID, j.sort_ID,j.sort_Name from zp_JobSort j,zp_ReleaseJob r,zp_Job b where r.sort_ID=j.sort_ID and j.sort_id!=1 and j.job_ID=b.job_ID group by b.job_ID,j.sort_ID,j.sort_Name order by max(r.rel_Count) desc";
             SqlDataAdapter da = new SqlDataAdapter(sql,con);
             DataSet ds = new DataSet();
             da.Fill(ds, "zp_ReleaseJob");

@@ -318,6 +318,8 @@ namespace zp_Dao
                 sql = "delete zp_ResumeLanguage where res_ID=@res_ID";
                 SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@res_ID", resume.Res_ID));
                 result = true;
+                //提交事务，释放连接池
+                scope.Complete();
             }
             catch (SqlException)
             {
@@ -325,8 +327,6 @@ namespace zp_Dao
                 // types still propagate.
                 result = false;
             }
-            //提交事务，释放连接池
-            scope.Complete();
             scope.Dispose();
             return result;
         }
