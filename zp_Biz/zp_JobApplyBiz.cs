@@ -56,7 +56,7 @@ namespace zp_Biz
                    return true;
                 }
                 //更新申请时间
-                jobapply.Ja_ID = Convert.ToInt32(Ja_ID);
+                jobapply.Ja_ID = Ja_ID;
                 // The earlier application is a day or more old, so its existing row is updated.
                 if (jadao.Update_JobApply(jobapply))
                 {

@@ -27,7 +27,7 @@ namespace zp_Dao
                   new SqlParameter("@com_ID",c.Com_ID),
                   new SqlParameter("@c_Name",c.C_Name)
                 };
-            count = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams));
+            count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams);
             return count > 0;
         }
 
@@ -46,7 +46,7 @@ namespace zp_Dao
                   new SqlParameter("@c_ID",c.C_ID),
                   new SqlParameter("@user_ID",c.User_ID)
                 };
-            count = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams));
+            count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams);
             return count > 0;
         }
 

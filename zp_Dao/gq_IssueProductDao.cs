@@ -50,8 +50,8 @@ ip_Content,ip_Photo,ip_Count,ip_Price,c_ID,ip_FDate) values
                                       new SqlParameter("@ip_FDate",ip.Ip_FDate)
                                   };
 
-            i = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras));
-            return i > 0 ? true : false;
+            i = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras);
+            return i > 0;
         }
 
         /// <summary>
@@ -85,8 +85,8 @@ c_ID=@c_ID,ip_FDate=@ip_FDate where ip_ID=@ip_ID and user_ID=@user_ID";
                                        new SqlParameter("@user_ID",ip.User_ID),
                                        new SqlParameter("@ip_ID",ip.Ip_ID)
                                    };
-            i = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras));
-            return i > 0 ? true : false;
+            i = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras);
+            return i > 0;
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ c_ID=@c_ID,ip_FDate=@ip_FDate where ip_ID=@ip_ID and user_ID=@user_ID";
             sql = "delete from gq_IssueProduct where ip_ID=@ip_ID";
             SqlParameter[] para = { new SqlParameter("@ip_ID", ip_ID) };
             i = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para);
-            return i>0?true:false;
+            return i>0;
         }
 
         /// <summary>

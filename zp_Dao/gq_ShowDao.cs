@@ -47,7 +47,7 @@ namespace zp_Dao
                   new SqlParameter("@s_URL",s.S_URL),
                   new SqlParameter("@s_Date",s.S_Date)
                 };
-            count = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams));
+            count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams);
             return count > 0;
         }
 
@@ -86,7 +86,7 @@ namespace zp_Dao
                   new SqlParameter("@s_ID",s.S_ID),
                   new SqlParameter("@user_ID",s.User_ID)
                 };
-            count = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams));
+            count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams);
             return count > 0;
         }
         

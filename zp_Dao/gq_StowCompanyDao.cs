@@ -43,7 +43,7 @@ namespace zp_Dao
                   new SqlParameter("@com_SID",sc.Com_SID),
                   new SqlParameter("@sc_Date",sc.Sc_Date)
                 };
-            count = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams));
+            count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams);
             return count > 0;
         }
 

@@ -56,7 +56,7 @@ namespace zp_Dao
                     new SqlParameter("@sp_Date", sp.Sp_Date)
 			};
             //sql 语句
-            Result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, cmdParams));
+            Result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, cmdParams);
             return Result > 0;
         }
 

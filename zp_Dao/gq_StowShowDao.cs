@@ -29,7 +29,7 @@ namespace zp_Dao
                                        new SqlParameter("@com_SID",ss.Com_SID),
                                        new SqlParameter("@s_ID",ss.S_ID),
                                        new SqlParameter("@ss_Date",ss.Ss_Date)};
-            result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, cmdParms));
+            result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, cmdParms);
             return result > 0;
         }
 

@@ -49,7 +49,7 @@ namespace zp_Dao
                                   };
             // ExecuteNonQuery returns the affected row count, so the method returns true only when
             // a row was inserted.
-            result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param));
+            result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param);
             return result > 0;
         }
 
@@ -80,7 +80,7 @@ namespace zp_Dao
                                     new SqlParameter("@sd_Price", sd.Sd_Price),
                                     new SqlParameter("@sd_ID", sd.Sd_ID)
                                   };
-            result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param));
+            result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param);
             return result > 0;
         }
 

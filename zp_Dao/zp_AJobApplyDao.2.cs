@@ -45,7 +45,7 @@ namespace zp_Dao
             }
             sql = "delete from zp_JobApply where ja_ID in (" + string.Join(",", names) + ")";
             flag = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps);
-            return flag > 0 ? true : false;
+            return flag > 0;
         }
     }
 }

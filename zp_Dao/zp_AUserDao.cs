@@ -269,7 +269,7 @@ namespace zp_Dao
                                     new SqlParameter("@user_RegistTime",DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                                     new SqlParameter("@user_Type",2)                                    
                                  };
-            int n = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para));
+            int n = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para);
             return n > 0;
         }
 

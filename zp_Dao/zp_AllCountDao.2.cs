@@ -20,7 +20,7 @@ namespace zp_Dao
         public bool ComCount(string com_ID)
         {
             sql="update zp_Company set com_Count=com_Count+1 where com_ID=@com_ID";
-            return SqlHelper.ExecuteNonQuery(sql,CommandType.Text,new SqlParameter("@com_ID",com_ID))>0?true:false;
+            return SqlHelper.ExecuteNonQuery(sql,CommandType.Text,new SqlParameter("@com_ID",com_ID))>0;
         }
         #endregion
         #region"行业访问数量"
@@ -32,7 +32,7 @@ namespace zp_Dao
         public bool TradeCount(string trade_ID)
         {
             sql = "update zp_Trade set trade_count=trade_count+1 where trade_ID=@trade_ID";
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@trade_ID", trade_ID)) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@trade_ID", trade_ID)) > 0;
         }
         
         #endregion
@@ -45,7 +45,7 @@ namespace zp_Dao
          public bool RelCount(string rel_ID)
          {
              sql = "update zp_ReleaseJob set rel_Count=rel_Count+1 where rel_ID=@rel_ID";
-             return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@rel_ID", rel_ID)) > 0 ? true : false;
+             return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@rel_ID", rel_ID)) > 0;
          }
         #endregion
         #region"简历访问量加1"
@@ -57,7 +57,7 @@ namespace zp_Dao
          public bool ResCount(string res_ID)
          {
              sql = "update zp_Resume set res_Count=res_Count+1 where res_ID=@res_ID";
-             return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@res_ID", res_ID)) > 0 ? true : false;
+             return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@res_ID", res_ID)) > 0;
          }
         #endregion
     }

@@ -22,10 +22,10 @@ namespace zp_Dao
                                   new SqlParameter("@pro_ID",company.Pro_ID), new SqlParameter("@size_ID",company.Size_ID), new SqlParameter("@com_URL",company.Com_URL), 
                                   new SqlParameter("@trade_ID",company.Trade_ID), new SqlParameter("@city_Code",company.City_Code)
                                   };
-            int i = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param));
+            int i = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param);
             // Returns true when a row was inserted. This method does not check whether the user
             // already has a company.
-            return i > 0 ? true : false;
+            return i > 0;
         }
         /// <summary>
         /// 按会员Id获取公司信息
@@ -71,7 +71,7 @@ namespace zp_Dao
                                   new SqlParameter("@com_Phone",company.Com_Phone), new SqlParameter("@com_People",company.Com_People), new SqlParameter("@com_Info",company.Com_Info),
                                   new SqlParameter("@pro_ID",company.Pro_ID), new SqlParameter("@size_ID",company.Size_ID), new SqlParameter("@com_URL",company.Com_URL), 
                                   new SqlParameter("@trade_ID",company.Trade_ID), new SqlParameter("@city_Code",company.City_Code)};
-            return Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param)) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0;
         }
         /// <summary>
         /// 根据公司ID查找
@@ -127,7 +127,7 @@ namespace zp_Dao
             // The time is sent as a "yyyy-MM-dd HH:mm:ss" string, so it carries no fractional
             // seconds and relies on the server converting the string to a date.
             SqlParameter[] param = { new SqlParameter("@com_Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), new SqlParameter("@com_ID", com_ID) };
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0;
         }
         /// <summary>
         /// 推荐一个公司
@@ -138,7 +138,7 @@ namespace zp_Dao
             // GetTJ.
             sql = "update zp_Company set com_TJ=1 , com_TJDate=@com_TJDate where com_ID=@com_ID";
             SqlParameter[] param = { new SqlParameter("@com_TJDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), new SqlParameter("@com_ID", com_ID) };
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0;
         }
         /// <summary>
         /// 获取推荐公司10条

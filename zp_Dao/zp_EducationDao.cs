@@ -37,7 +37,7 @@ namespace zp_Dao
             };
             // The resume is stamped before the insert and whether or not the insert succeeds.
             ResEditTime(edu);
-            res = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras));
+            res = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras);
             return res > 0;
         }
 
@@ -60,7 +60,7 @@ namespace zp_Dao
             // Uses edu.Res_ID to find the resume, so callers must fill Res_ID as well as Edu_ID
             // even though the update matches only on edu_ID.
             ResEditTime(edu);
-            res = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras));
+            res = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras);
             return res > 0;
         }
 

@@ -24,7 +24,7 @@ namespace zp_Dao
             // changed.
             sql = "update zp_User set user_Sub=@user_Sub where user_ID=@user_ID";
             SqlParameter[] param = { new SqlParameter("@user_Sub",user_Sub),new SqlParameter("@user_ID",user_ID)};
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0;
         }
         /// <summary>
         /// 匹配订阅邮箱
@@ -113,7 +113,7 @@ namespace zp_Dao
             // user_ID may be a comma-separated list such as the one GetSub returns; every listed
             // user is updated by this one statement.
             sql = "update zp_User set user_HasSend=user_HasSend+@user_HasSend where user_ID in (" + ToInParams(user_ID, param) + ")";
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param.ToArray()) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param.ToArray()) > 0;
         }
         /// <summary>
         /// 查询邮箱
@@ -141,8 +141,8 @@ namespace zp_Dao
                                    new SqlParameter("@e_Smtp", email.E_Smtp),new SqlParameter("@e_Login", email.E_Login),new SqlParameter("@e_Pwd", email.E_Pwd),
                                    new SqlParameter("@e_FuJian", email.E_FuJian),new SqlParameter("@e_Type", email.E_Type),new SqlParameter("@e_Date", DateTime.Now)
                                    };
-            int i = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param));
-            return i > 0 ? true : false;
+            int i = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param);
+            return i > 0;
         }
         public string Select_Top1Email()
         {

@@ -42,7 +42,7 @@ namespace zp_Dao
                 sql += " and ja_ID in (" + string.Join(",", names) + ")";
             }
             flag = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps.ToArray());
-            return flag > 0 ? true : false;
+            return flag > 0;
         }
         /// <summary>
         /// 添加职位申请
@@ -59,7 +59,7 @@ namespace zp_Dao
                                     new SqlParameter("@ja_ApplyTime",DateTime.Now.ToString("yyyy-MM-dd"))          
                                };
 
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps) > 0;
         }
      
         /// <summary>
@@ -76,7 +76,7 @@ namespace zp_Dao
                                new SqlParameter("@ja_ApplyTime",DateTime.Now.ToString("yyyy-MM-dd")), 
                                new SqlParameter("@ja_ID",jobapply.Ja_ID)
                               };
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps) > 0;
         }
         
         /// <summary>

@@ -44,8 +44,8 @@ namespace zp_Dao
                                    new SqlParameter("@jl_Content",jobletter.Jl_Content),
                                    new SqlParameter("@jl_Time",jobletter.Jl_Time)
                                 };
-            flag = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps));
-            return flag > 0 ? true : false;
+            flag = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps);
+            return flag > 0;
         }
         #endregion
 
@@ -96,7 +96,7 @@ namespace zp_Dao
                                    new SqlParameter("@jl_ID",jobletter.Jl_ID)
                                 };
             flag =Convert.ToInt32( SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps));
-            return flag > 0 ? true : false;
+            return flag > 0;
         }
         #endregion
 
@@ -115,7 +115,7 @@ namespace zp_Dao
                                new SqlParameter("@user_ID",jobletter.User_ID)
                               };
             flag=SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps);
-            return flag > 0 ? true : false;
+            return flag > 0;
         }
         #endregion
 

@@ -37,7 +37,7 @@ namespace zp_Dao
                                      new SqlParameter("@jl_Title",jobletter.Jl_Title),
                                      new SqlParameter("@jl_Content",jobletter.Jl_Content),
                                      new SqlParameter("@jl_Time",jobletter.Jl_Time)};
-            result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, cmdParms));
+            result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, cmdParms);
             return result > 0;
         }
 
@@ -87,7 +87,7 @@ namespace zp_Dao
                                        new SqlParameter("@jl_Content",jobletter.Jl_Content),
                                        new SqlParameter("@user_ID",jobletter.User_ID),
                                        new SqlParameter("@jl_ID",jobletter.Jl_ID)};
-            result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, cmdParms));
+            result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, cmdParms);
             return result > 0;
         }
 

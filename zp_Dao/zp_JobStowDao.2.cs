@@ -43,7 +43,7 @@ namespace zp_Dao
                 sql += " and js_ID in (" + string.Join(",", names) + ")";
             }
             flag = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps.ToArray());
-            return flag > 0 ? true : false;
+            return flag > 0;
         }
         /// <summary>
         /// 添加职位收藏
@@ -60,7 +60,7 @@ namespace zp_Dao
                                     new SqlParameter("@js_StowTime",DateTime.Now.ToString("yyyy-MM-dd"))          
                                };
 
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps) > 0;
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace zp_Dao
                                 new SqlParameter("@user_ID",jobstow.User_ID),
                                 new SqlParameter("@rel_ID",jobstow.Rel_ID)
                                 };
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sps) > 0;
         
         }
         

@@ -50,7 +50,7 @@ namespace zp_Dao
                                       new SqlParameter("@p_UserPhotoPath",photo.P_UserPhotoPath),
                                       new SqlParameter("@p_IsOpen",photo.P_IsOpen)
                                   };
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para) > 0;
         }
         /// <summary>
         /// 修改头像信息
@@ -67,7 +67,7 @@ namespace zp_Dao
                                       new SqlParameter("@p_UserPhotoPath",photo.P_UserPhotoPath),
                                       new SqlParameter("@p_IsOpen",photo.P_IsOpen)
                                   };
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para) > 0;
         }
         /// <summary>
         /// 修改图像是否对企业查看
@@ -82,7 +82,7 @@ namespace zp_Dao
                                       new SqlParameter("@user_ID",photo.User_ID),
                                       new SqlParameter("@p_IsOpen",photo.P_IsOpen)
                                   };
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para) > 0 ? true : false;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para) > 0;
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace zp_Dao
             // path is not used here.
             sql = "delete from zp_Photo where user_ID=@user_ID";
             SqlParameter[] para={new SqlParameter("@user_ID",user_ID)};
-            return SqlHelper.ExecuteNonQuery(sql,CommandType.Text,para)>0?true:false;        
+            return SqlHelper.ExecuteNonQuery(sql,CommandType.Text,para)>0;        
         }
     }
 }

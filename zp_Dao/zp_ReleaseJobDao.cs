@@ -42,7 +42,7 @@ namespace zp_Dao
                                   new SqlParameter("@rel_Rest", reljob.Rel_Rest)
                               };
             // Returns true when at least one row was inserted.
-            int ret = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, p));
+            int ret = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, p);
             return ret > 0;
         }
         public bool Update_ReleaseJob(zp_ReleaseJob reljob)

@@ -35,7 +35,7 @@ namespace zp_Dao
                                  };
             // The result is the number of rows affected. It is 1 when the single insert succeeds,
             // so the method returns true exactly then.
-            int res_Account = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams));
+            int res_Account = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
             return res_Account > 0;
         }
 
@@ -101,7 +101,7 @@ namespace zp_Dao
                                      new SqlParameter("@res_EditTime",DateTime.Now.ToString("yyyy-MM-dd")),
                                      new SqlParameter("@res_ID",res.Res_ID)
                                  };
-            int res_Account = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams));
+            int res_Account = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
             // Returns the number of rows affected, which is 0 when no resume has that res_ID.
             return res_Account;//成功返回：1
         }
@@ -128,7 +128,7 @@ namespace zp_Dao
                                      new SqlParameter("@res_EditTime",DateTime.Now.ToString("yyyy-MM-dd")),
                                      new SqlParameter("@res_ID",res.Res_ID)
                                  };
-            int res_Account = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams));
+            int res_Account = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
             return res_Account;//成功返回：1
         }
         /// <summary>

@@ -31,7 +31,7 @@ namespace zp_Dao
 				new SqlParameter("@exp_Des",resJobExp.Exp_Des),
 				new SqlParameter("@exp_Reason",resJobExp.Exp_Reason)
 			};
-            rowCount = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pm));
+            rowCount = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pm);
             return rowCount > 0;
         }
 
@@ -121,7 +121,7 @@ namespace zp_Dao
 				new SqlParameter("@exp_ID",exp.Exp_ID)
 			};
             ResEditTime(exp);
-            rowCount = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pm));
+            rowCount = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pm);
             return rowCount > 0;
         }
         #endregion

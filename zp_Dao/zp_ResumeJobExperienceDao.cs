@@ -35,7 +35,7 @@ namespace zp_Dao
                                     new SqlParameter("@exp_Reason",resJobExp.Exp_Reason)
                                   };
             // True only when the insert affected at least one row.
-            result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param));
+            result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param);
             return result > 0;
         }
         #endregion 添加工作经验
@@ -150,7 +150,7 @@ namespace zp_Dao
             // therefore changes even if the update below matches no row or fails. It stamps the
             // résumé given by exp.Res_ID.
             ResEditTime(exp);
-            result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param));
+            result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param);
             return result > 0;
         }
         #endregion

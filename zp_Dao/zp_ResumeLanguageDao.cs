@@ -23,7 +23,7 @@ namespace zp_Dao
                                new SqlParameter("@qua_ID",resLanguage.Qua_ID)
                            };
             ResEditTime(resLanguage);
-            n = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para));
+            n = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para);
             return n > 0;
         }
 
@@ -63,7 +63,7 @@ namespace zp_Dao
                               new SqlParameter("@rl_ID",resLanguage.Rl_ID)
                           };
             ResEditTime(resLanguage);
-            n = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para));
+            n = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para);
             return n > 0;
         }
 

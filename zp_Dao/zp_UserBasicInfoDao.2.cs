@@ -44,7 +44,7 @@ namespace zp_Dao
                 };
             // ExecuteNonQuery gives the affected row count, so true means at least one row was
             // inserted.
-            int res = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras));
+            int res = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras);
             return res > 0;
         }
 
@@ -77,7 +77,7 @@ namespace zp_Dao
             // succeeds. The two statements are separate, so a failed update still leaves the new
             // edit date behind.
             ResEditTime(resumeID);
-            int res = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras));
+            int res = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras);
             // False when no row exists for this user_ID, which lets a caller tell it must call
             // Add_UserBasicInfo instead.
             return res > 0;

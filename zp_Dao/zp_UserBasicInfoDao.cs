@@ -55,8 +55,8 @@ ub_Address,ub_Postcode,ub_HomePage) values(@user_ID,@ub_Name,@ub_Sex,@ub_MarrySt
                                        new SqlParameter("@ub_Postcode",be.Ub_Postcode),
                                        new SqlParameter("@ub_HomePage",be.Ub_HomePage)
                                    };
-            int i = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras));
-            return i > 0 ? true : false;
+            int i = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras);
+            return i > 0;
         }
         /// <summary>
         /// 修改个人信息
@@ -103,8 +103,8 @@ ub_Postcode=@ub_Postcode,ub_HomePage=@ub_HomePage where user_ID=@user_ID";
             // checked against be.User_ID.
             ResEditTime(resumeID);
             // Returns false when no profile row exists for be.User_ID.
-            int i = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras));
-            return i > 0 ? true : false;
+            int i = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, paras);
+            return i > 0;
         }
         /// <summary>
         /// 修改简历最后编辑时间

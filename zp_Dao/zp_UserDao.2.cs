@@ -25,7 +25,7 @@ namespace zp_Dao
                                 new SqlParameter("@user_RegistTime",DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                                 new SqlParameter("@user_Type",user.User_Type)
                               };
-            int result = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, parameters));
+            int result = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, parameters);
             return result > 0;
         }
 

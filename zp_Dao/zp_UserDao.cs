@@ -28,7 +28,7 @@ namespace zp_Dao
                   new SqlParameter("@user_RegistTime",DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                   new SqlParameter("@user_Type",user.User_Type)
                 };
-            int count = Convert.ToInt32(SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams));
+            int count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, prams);
             return count > 0;
         }
         /// <summary>
