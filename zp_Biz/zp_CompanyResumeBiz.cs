@@ -77,8 +77,8 @@ namespace zp_Biz
             // today at midnight.
             DateTime dt = DateTime.Parse(t);
             DateTime now = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd"));
-            TimeSpan txts = now - dt;
-            if (txts.Days < 1)
+            TimeSpan elapsed = now - dt;
+            if (elapsed.Days < 1)
             {
                 return true;
             }

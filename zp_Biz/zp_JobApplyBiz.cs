@@ -91,9 +91,9 @@ namespace zp_Biz
             // Takes today at midnight. For example, if t is 2 pm yesterday, now minus t is 10
             // hours, so Days is 0 and this returns true.
             DateTime now = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd"));
-            TimeSpan txts = now - dt;
+            TimeSpan elapsed = now - dt;
             // A future time gives a negative span, which also counts as less than one day.
-            if (txts.Days < 1)
+            if (elapsed.Days < 1)
             {
                 return true;
             }

@@ -201,7 +201,7 @@ c_ID=@c_ID,ip_FDate=@ip_FDate where ip_ID=@ip_ID and user_ID=@user_ID";
         /// <returns></returns>
         public bool Delete_IssueProduct(string ip_ID)
         {
-            bool k = false;
+            bool result = false;
             // Both deletes run inside one ambient ReadCommitted transaction. Connections opened
             // inside this scope enlist in it.
             TransactionOptions transactionOption = new TransactionOptions();
@@ -234,17 +234,17 @@ c_ID=@c_ID,ip_FDate=@ip_FDate where ip_ID=@ip_ID and user_ID=@user_ID";
                 // their copies.
                 sql = "delete from gq_StowProduct where ip_ID in (" + inList + ")";
                 SqlHelper.ExecuteNonQuery(sql, CommandType.Text, para);
-                k = true;
+                result = true;
                 ts.Complete();
             }
             catch (SqlException)
             {
                 // Only a SqlException is caught here; any other exception leaves the method
                 // without reaching Complete.
-                k = false;
+                result = false;
             }
             ts.Dispose();
-            return k;
+            return result;
         }
     }
 }

@@ -51,19 +51,19 @@ namespace zp_Dao
                     // Every table is cleared by the same ID list. For example, "2,5" binds
                     // @res_ID0 and @res_ID1 in each statement.
                     string usql = "delete zp_Resume where res_ID in (" + SqlInClause.Placeholders("@res_ID", res_ID, out uparms) + ")";
-                    int ures = SqlHelper.ExecuteNonQuery(usql, CommandType.Text, uparms);
+                    SqlHelper.ExecuteNonQuery(usql, CommandType.Text, uparms);
                     SqlParameter[] eparms;
                     string esql = "delete zp_Education where res_ID in (" + SqlInClause.Placeholders("@res_ID", res_ID, out eparms) + ")";
-                    int eres = SqlHelper.ExecuteNonQuery(esql, CommandType.Text, eparms);
+                    SqlHelper.ExecuteNonQuery(esql, CommandType.Text, eparms);
                     SqlParameter[] wparms;
                     string wsql = "delete zp_ResumeJobExperience where res_ID in (" + SqlInClause.Placeholders("@res_ID", res_ID, out wparms) + ")";
-                    int wres = SqlHelper.ExecuteNonQuery(wsql, CommandType.Text, wparms);
+                    SqlHelper.ExecuteNonQuery(wsql, CommandType.Text, wparms);
                     SqlParameter[] psparms;
                     string pssql = "delete zp_ResumeLanguage where res_ID in (" + SqlInClause.Placeholders("@res_ID", res_ID, out psparms) + ")";
-                    int psres = SqlHelper.ExecuteNonQuery(pssql, CommandType.Text, psparms);
+                    SqlHelper.ExecuteNonQuery(pssql, CommandType.Text, psparms);
                     SqlParameter[] cparms;
                     string csql = "delete zp_CompanyResume where res_ID in (" + SqlInClause.Placeholders("@res_ID", res_ID, out cparms) + ")";
-                    int cres = SqlHelper.ExecuteNonQuery(csql, CommandType.Text, cparms);
+                    SqlHelper.ExecuteNonQuery(csql, CommandType.Text, cparms);
                     result= true;
                     tran.Complete();
                 }

@@ -144,62 +144,62 @@ namespace zp_Dao
             {
             user_ID = SafeIdList(user_ID);
             string  sql = "delete zp_User where user_ID in (" + user_ID + ")";
-            int n1 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            int userRows = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_UserBasicInfo where user_ID in (" + user_ID + ")";
-            int n2 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
 
             sql = "delete zp_Resume where user_ID in (" + user_ID + ")";
-            int n3 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
 
             sql = "delete zp_JobStow where user_ID in (" + user_ID + ")";
-            int n4 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_JobApply where user_ID in (" + user_ID + ")";
-            int n5 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_JobLetter where user_ID in (" + user_ID + ")";
-            int n6 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_Photo where  user_ID in (" + user_ID + ")";
-            int n7 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_Education where user_ID in (" + user_ID + ")";
-            int n8 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
 
             sql = "delete zp_ResumeJobExperience where user_ID in (" + user_ID + ")";
-            int n9 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_ResumeLanguage where user_ID in (" + user_ID + ")";
-            int n10 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_CompanyResume where puser_ID in (" + user_ID + ")";
-            int n11 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_Company where user_ID in (" + user_ID + ")";
-            int n12 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
 
             sql = "delete zp_ReleaseJob where user_ID in (" + user_ID + ")";
-            int n13 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
 
             sql = "delete zp_CompanyResume where user_ID in (" + user_ID + ")";
-            int n14 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
 
             sql = "delete zp_JobApply where cuser_ID in (" + user_ID + ")";
-            int n15 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete zp_JobStow where cuser_ID in (" + user_ID + ")";
-            int n16 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete gq_SupplyDemand where user_ID in (" + user_ID + ")";
-            int n17 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text,new SqlParameter("@user_ID",user_ID));
 
             sql = "delete gq_IssueProduct where user_ID in (" + user_ID + ")";
-            int n18 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
 
             sql = "delete gq_Show where user_ID in (" + user_ID + ")";
-            int n19 = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
-            result = n1 > 0;
+            SqlHelper.ExecuteNonQuery(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID));
+            result = userRows > 0;
             scope.Complete();
             }
             catch (SqlException)

@@ -49,7 +49,7 @@ namespace zp_Dao
         /// <returns></returns>
         public bool ValidateCRID(string user_ID, string cr_ID, zp_CompanyResume comres)
         {
-            bool b = false;
+            bool result = false;
             string com_ID = "";
             sql = "select com_ID from zp_Company where user_ID=@user_ID";
             using (SqlDataReader dr = SqlHelper.ExecuteReader(sql, CommandType.Text, new SqlParameter("@user_ID", user_ID)))
@@ -79,16 +79,16 @@ namespace zp_Dao
             sda.Fill(MyList, "myTable");
             for (int i = 0; i < MyList.Tables["myTable"].Rows.Count; i++)
             {
-                string dr = MyList.Tables["myTable"].Rows[i]["com_ID"].ToString();
-                if (com_ID != dr)
+                string rowComID = MyList.Tables["myTable"].Rows[i]["com_ID"].ToString();
+                if (com_ID != rowComID)
                 {
-                    b = false;
+                    result = false;
                     break;
                 }
                 else
-                    b = true;
+                    result = true;
             }
-            return b;
+            return result;
         }
         /// <summary>
         /// 获取求职信件表

@@ -34,7 +34,7 @@ namespace zp_Dao
             // Returns a comma-separated list of user IDs subscribed to newsub that have not yet
             // been sent newemail, or an empty string when there are none.
             string ret = "";
-            string ss = "";
+            string userIDs = "";
             sql = "select user_ID,user_sub from zp_User where len(user_Sub)>0";
             SqlDataAdapter da = new SqlDataAdapter(sql, con);
             DataSet ds = new DataSet();
@@ -51,18 +51,18 @@ namespace zp_Dao
                     if (newsub.Equals(s[j]))
                     {
                         // Each hit is prefixed with a comma and the first one is stripped below;
-                        // for hits 3 and 7, ss goes ",3" then ",3,7" and becomes "3,7".
-                        ss = ss + "," + ds.Tables["zp_User"].Rows[i]["user_ID"].ToString();
+                        // for hits 3 and 7, userIDs goes ",3" then ",3,7" and becomes "3,7".
+                        userIDs = userIDs + "," + ds.Tables["zp_User"].Rows[i]["user_ID"].ToString();
                     }
                 }
             }
-            if (ss.Length > 0)
+            if (userIDs.Length > 0)
             {
-                ss = ss.Substring(1);
+                userIDs = userIDs.Substring(1);
                 List<SqlParameter> param = new List<SqlParameter>();
                 // The IDs are bound as @id0, @id1, ... rather than spliced into the text; for
                 // "3,7" the clause reads "in (@id0,@id1)".
-                string sql1 = "select user_ID,user_HasSend from zp_User where user_ID in (" + ToInParams(ss, param) + ")";
+                string sql1 = "select user_ID,user_HasSend from zp_User where user_ID in (" + ToInParams(userIDs, param) + ")";
                 SqlDataAdapter da1 = new SqlDataAdapter(sql1, con);
                 da1.SelectCommand.Parameters.AddRange(param.ToArray());
                 DataSet ds1 = new DataSet();

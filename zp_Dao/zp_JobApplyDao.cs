@@ -88,19 +88,19 @@ namespace zp_Dao
         {
             // Returns the ja_ID of the first matching row, or 0 when this user has not applied for
             // the job; the row's ja_ApplyTime is handed back in jobapply.
-            int bexist = 0;
+            int ja_ID = 0;
             sql = "select ja_ID,user_ID,rel_ID,ja_ApplyTime from zp_JobApply where user_ID=@user_ID and rel_ID=@rel_ID";
             SqlParameter[] cmdParms = { new SqlParameter("@user_ID", jobapply.User_ID),
                                         new SqlParameter("@rel_ID", jobapply.Rel_ID)};
             SqlDataReader sodr = SqlHelper.ExecuteReader(sql, CommandType.Text, cmdParms);
             if (sodr.Read())
             {
-                bexist = Convert.ToInt32(sodr["ja_ID"].ToString());
+                ja_ID = Convert.ToInt32(sodr["ja_ID"].ToString());
                 jobapply.Ja_ApplyTime = sodr["ja_ApplyTime"].ToString();
             }
             sodr.Close();
             sodr.Dispose();
-            return bexist;
+            return ja_ID;
         }
 
         /// <summary>

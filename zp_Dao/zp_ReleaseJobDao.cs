@@ -130,7 +130,7 @@ namespace zp_Dao
                 options.Timeout = TransactionManager.DefaultTimeout;
                 // Both deletes run inside this scope so that the applications and their postings
                 // are removed together under ReadCommitted.
-                TransactionScope s = new TransactionScope(TransactionScopeOption.Required, options);
+                TransactionScope scope = new TransactionScope(TransactionScopeOption.Required, options);
 
                 try
                 {
@@ -166,13 +166,13 @@ namespace zp_Dao
                     SqlHelper.ExecuteNonQuery(sql, CommandType.Text, p.ToArray());
 
                     result = true;
-                    s.Complete();
+                    scope.Complete();
                 }
                 catch (SqlException)
                 {
                     result = false;
                 }
-                s.Dispose();
+                scope.Dispose();
                 return result;
         }
 

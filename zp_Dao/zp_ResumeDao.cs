@@ -35,8 +35,8 @@ namespace zp_Dao
                                  };
             // The result is the number of rows affected. It is 1 when the single insert succeeds,
             // so the method returns true exactly then.
-            int res_Account = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
-            return res_Account > 0;
+            int count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
+            return count > 0;
         }
 
         //获取某个用户的简历列表
@@ -101,9 +101,9 @@ namespace zp_Dao
                                      new SqlParameter("@res_EditTime",DateTime.Now.ToString("yyyy-MM-dd")),
                                      new SqlParameter("@res_ID",res.Res_ID)
                                  };
-            int res_Account = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
+            int count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
             // Returns the number of rows affected, which is 0 when no resume has that res_ID.
-            return res_Account;//成功返回：1
+            return count;//成功返回：1
         }
         //修改求职意向(不修改目标)
         public int update_ResumeWish2(zp_Model.zp_Resume res)
@@ -128,8 +128,8 @@ namespace zp_Dao
                                      new SqlParameter("@res_EditTime",DateTime.Now.ToString("yyyy-MM-dd")),
                                      new SqlParameter("@res_ID",res.Res_ID)
                                  };
-            int res_Account = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
-            return res_Account;//成功返回：1
+            int count = SqlHelper.ExecuteNonQuery(sql, CommandType.Text, pams);
+            return count;//成功返回：1
         }
         /// <summary>
         /// 更新目标及目标分数
@@ -507,27 +507,27 @@ namespace zp_Dao
         //简历搜索
         public DataSet AdvanceSearch(int sort_ID, int trade_ID, string name)
         {
-            StringBuilder s = new StringBuilder();
+            StringBuilder conditions = new StringBuilder();
             bool hasName = false;
             // A value of 1 for sort_ID or trade_ID means "any", so no filter is added for it. Both
             // are ints, which is why they can be formatted straight into the SQL text, while the
             // name always goes in as a parameter.
             if (sort_ID != 1)
             {
-                s.AppendFormat(" and zp_Resume.sort_ID={0}", sort_ID);
+                conditions.AppendFormat(" and zp_Resume.sort_ID={0}", sort_ID);
             }
             if (trade_ID != 1)
             {
-                s.AppendFormat(" and zp_Resume.trade_ID={0}", trade_ID);
+                conditions.AppendFormat(" and zp_Resume.trade_ID={0}", trade_ID);
             }
             // The input box's own hint text counts as no name, so a form posted without typing
             // anything does not filter every resume against that hint.
             if (!string.IsNullOrEmpty(name) && !name.Equals("请输入姓名或简历名"))
             {
-                s.Append(" and (zp_UserBasicInfo.ub_name like @name or zp_Resume.res_Name like @name)");
+                conditions.Append(" and (zp_UserBasicInfo.ub_name like @name or zp_Resume.res_Name like @name)");
                 hasName = true;
             }
-            string sql_str = s.ToString();
+            string sql_str = conditions.ToString();
             // With no filters the query has no extra conditions at all and lists every fully
             // joined resume, newest edit first.
             if (sql_str.Length > 0)

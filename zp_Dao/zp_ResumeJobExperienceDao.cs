@@ -50,7 +50,7 @@ namespace zp_Dao
         {
             // Returns the highest exp_ID for the résumé, or "" when it has no entries. Highest
             // means the largest ID, not the latest date.
-            string edu_ID = "";
+            string exp_ID = "";
             sql = "select top 1 exp_ID from zp_ResumeJobExperience where res_ID=@res_ID order by exp_ID desc";
             SqlParameter[] param ={ 
                                     new SqlParameter("@res_ID", resJobExp.Res_ID)
@@ -58,11 +58,11 @@ namespace zp_Dao
             SqlDataReader dr = SqlHelper.ExecuteReader(sql, CommandType.Text, param);
             if (dr.Read())
             {
-                edu_ID = dr["exp_ID"].ToString();
+                exp_ID = dr["exp_ID"].ToString();
             }
             dr.Close();
             dr.Dispose();
-            return edu_ID;
+            return exp_ID;
         }
         #endregion
 
