@@ -7,7 +7,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J9 Applying for jobs (zp_JobApplyBiz) and J10 Saved jobs (zp_JobStowBiz).
+    /// Applying for jobs (zp_JobApplyBiz) and saved jobs (zp_JobStowBiz).
     /// </summary>
     public class ApplyStowTests : DbTest
     {

@@ -8,7 +8,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J20 Admins and users (zp_AUserDao), J21 a member's records and J22 a member's activity
+    /// Admins and users (zp_AUserDao), a member's records and a member's activity
     /// (the other zp_A*Dao classes), called on the DAOs as the back office's pages do.
     /// </summary>
     public class BackOfficeTests : DbTest

@@ -7,7 +7,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J26 Bookmarks (gq_StowCompanyDao, gq_StowProductDao, gq_StowShowDao, gq_StowSupplyDao):
+    /// Bookmarks (gq_StowCompanyDao, gq_StowProductDao, gq_StowShowDao, gq_StowSupplyDao):
     /// a page bookmarks when IsExist* says no, and refreshes the date by the bookmark's ID
     /// when it says yes.
     /// </summary>

@@ -7,7 +7,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J12 Mail subscriptions (zp_EmailBiz) and J13 View counters (zp_AllCountBiz).
+    /// Mail subscriptions (zp_EmailBiz) and view counters (zp_AllCountBiz).
     /// </summary>
     public class EmailCountTests : DbTest
     {

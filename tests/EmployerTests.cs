@@ -7,7 +7,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J14 Company profile (zp_CompanyBiz) and J15 Job postings (zp_ReleaseJobBiz).
+    /// Company profile (zp_CompanyBiz) and job postings (zp_ReleaseJobBiz).
     /// </summary>
     public class EmployerTests : DbTest
     {

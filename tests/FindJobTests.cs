@@ -5,7 +5,7 @@ using zp_Biz;
 namespace zp_Tests
 {
     /// <summary>
-    /// J11 Finding jobs (zp_ReleaseJobBiz).
+    /// Finding jobs (zp_ReleaseJobBiz).
     /// </summary>
     public class FindJobTests : DbTest
     {

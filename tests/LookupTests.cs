@@ -6,7 +6,7 @@ using zp_Biz;
 namespace zp_Tests
 {
     /// <summary>
-    /// J18 Lookup lists (BasicTableBiz) and J19 Region and name lookups (zp_BasicTableBiz).
+    /// Lookup lists (BasicTableBiz) and region and name lookups (zp_BasicTableBiz).
     /// </summary>
     public class LookupTests : DbTest
     {

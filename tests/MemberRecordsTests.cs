@@ -7,8 +7,8 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J21 A member's records (zp_ACompanyDao, zp_AUserBasicInfoDao, zp_AResumeDao,
-    /// zp_AReleaseJobDao) and J22 a member's activity (zp_AJobApplyDao, zp_AJobStowDao,
+    /// A member's records (zp_ACompanyDao, zp_AUserBasicInfoDao, zp_AResumeDao,
+    /// zp_AReleaseJobDao) and a member's activity (zp_AJobApplyDao, zp_AJobStowDao,
     /// zp_AJobLetterDao, zp_ACompanyResumeDao).
     /// </summary>
     public class MemberRecordsTests : DbTest

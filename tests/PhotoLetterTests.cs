@@ -6,7 +6,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J7 Photo (zp_PhotoBiz) and J8 Cover letters (zp_JobLetterBiz, zp_ResumeBiz).
+    /// Photo (zp_PhotoBiz) and cover letters (zp_JobLetterBiz, zp_ResumeBiz).
     /// </summary>
     public class PhotoLetterTests : DbTest
     {

@@ -7,7 +7,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J16 Finding resumes (zp_ResumeBiz) and J17 Resume folder (zp_CompanyResumeBiz).
+    /// Finding resumes (zp_ResumeBiz) and the resume folder (zp_CompanyResumeBiz).
     /// </summary>
     public class ResumeFolderTests : DbTest
     {

@@ -7,7 +7,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J4 Education (zp_EducationBiz), J5 Languages (zp_ResumeLanguageBiz), J6 Work history
+    /// Education (zp_EducationBiz), languages (zp_ResumeLanguageBiz), work history
     /// (zp_ResumeJobExperienceBiz, zp_ResumeBiz.update_ResumeEduLanExp).
     /// </summary>
     public class ResumePartsTests : DbTest

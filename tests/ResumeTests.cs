@@ -7,7 +7,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J2 Personal details (zp_UserBasicInfoBiz) and J3 Resumes (zp_ResumeBiz).
+    /// Personal details (zp_UserBasicInfoBiz) and resumes (zp_ResumeBiz).
     /// </summary>
     public class ResumeTests : DbTest
     {

@@ -7,8 +7,8 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J23 Supply and demand notices (gq_SupplyDemandDao), J24 Products and categories
-    /// (gq_IssueProductDao, gq_CatenaDao) and J25 Trade fairs (gq_ShowDao).
+    /// Supply and demand notices (gq_SupplyDemandDao), products and categories
+    /// (gq_IssueProductDao, gq_CatenaDao) and trade fairs (gq_ShowDao).
     /// </summary>
     public class SupplyDemandTests : DbTest
     {

@@ -6,7 +6,7 @@ using zp_Model;
 namespace zp_Tests
 {
     /// <summary>
-    /// J1 Account, zp_UserBiz.
+    /// Account, zp_UserBiz.
     /// </summary>
     public class UserTests : DbTest
     {
